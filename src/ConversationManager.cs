@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ConversationManager : MonoBehaviour
+{
+    #region Unity Built-in Methods
+    #endregion
+
+    #region Custom Methods
+    #endregion 
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace PixelCrushers.DialogueSystem
+{
+    public delegate void SelectedUsableObjectDelegate(Usable usable);
+    public delegate void DeselectedUsableObjectDelegate(Usable usable);
+}
