@@ -132,7 +132,7 @@ public class ConveyorBelt : MonoBehaviour
             item.ConveyorRect.anchoredPosition = Vector2.Lerp(from, to, i);
             yield return null;
         }
-        item.ConveyorPosition++;
+        item.IncrementConveyorPosition();
         IsMoving = false;
 
         ConveyorSlot newSlot = ConveyorStations[item.ConveyorPosition];

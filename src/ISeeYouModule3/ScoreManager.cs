@@ -31,6 +31,7 @@ namespace ISeeYouModule3
 			DefineConveyorRepairScore();
 			DefineProductCountScore();
 			DefineCutEfficiencyScore();
+			DefineOverallFeedback();
 			Events.Popup.ShowScorePopupModule3(_baseScore, _productCreationText, _wasteText, _repairText, _overallFeedbackText);
 			Events.PDF.SetupPDF(_baseScore, _productCreationText, _wasteText, _repairText, _overallFeedbackText);
 		}
@@ -89,6 +90,32 @@ namespace ISeeYouModule3
 			if (efficientCuts <= 1)
 			{
 				_baseScore ++;
+			}
+		}
+
+		private void DefineOverallFeedback()
+		{
+			switch (_baseScore)
+			{
+				case 1:
+				_overallFeedbackText = Strings.InitiativeFeedback.ScoreResult1;
+				break;
+
+				case 2:
+				_overallFeedbackText = Strings.InitiativeFeedback.ScoreResult2;
+				break;
+
+				case 3:
+				_overallFeedbackText = Strings.InitiativeFeedback.ScoreResult3;
+				break;
+
+				case 4:
+				_overallFeedbackText = Strings.InitiativeFeedback.ScoreResult4;
+				break;
+
+				case 5:
+				_overallFeedbackText = Strings.InitiativeFeedback.ScoreResult5;
+				break;
 			}
 		}
 	}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The look of a conveyor belt's material
+/// </summary>
+public class MaterialAttributes : MonoBehaviour
+{
+}

@@ -1,0 +1,7 @@
+namespace Strings
+{
+    public class DateFormatting
+    {
+        public static string EnUK = "dd/MM/yyyy";
+    }
+}
