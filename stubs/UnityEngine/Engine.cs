@@ -212,7 +212,7 @@ namespace UnityEngine
             }
             if (b != null && b.awoken) Call(b, "OnDestroy");
             component.destroyed = true;
-            _coroutines.RemoveAll(c => c.owner == component);
+            if (component is MonoBehaviour) StopCoroutines((MonoBehaviour)component);
         }
 
         /// <summary>Calls a lifecycle method by name at any access level; what it throws is logged and the frame goes on.</summary>
@@ -339,7 +339,7 @@ namespace UnityEngine
                 var t = clone as Transform;
                 if (t != null)
                 {
-                    typeof(Transform).GetField("children", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(t, new List<Transform>());
+                    t.children = new List<Transform>();
                     t.parentRef = null;
                 }
                 var b = clone as Behaviour;
@@ -378,7 +378,7 @@ namespace UnityEngine
                 if (type == typeof(string)) f.SetValue(component, string.Empty);
                 else if (type.IsArray) f.SetValue(component, Array.CreateInstance(type.GetElementType(), 0));
                 else if (typeof(UnityEventBase).IsAssignableFrom(type) || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
-                         || (type.IsClass && type.IsSerializable && !typeof(Object).IsAssignableFrom(type) && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null))
+                         || (type.IsClass && type.IsSerializable && type.Assembly != typeof(object).Assembly && !typeof(Object).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null))
                     f.SetValue(component, Activator.CreateInstance(type));
             }
         }

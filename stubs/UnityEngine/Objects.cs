@@ -172,7 +172,7 @@ namespace UnityEngine
     public class Transform : Component, IEnumerable
     {
         internal Transform parentRef;
-        internal readonly List<Transform> children = new List<Transform>();
+        internal List<Transform> children = new List<Transform>();
 
         public Vector3 localScale = Vector3.one;
         public Vector3 position;
