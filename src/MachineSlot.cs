@@ -24,6 +24,7 @@ public class MachineSlot : MonoBehaviour
     {
         Destroy(ContainedItem.gameObject);
         ContainedItem = null;
+        ContainedItemType = default(EItemTypes);
         SlotWeight = 0;
         SlotIsFull = false;
     }
