@@ -82,8 +82,8 @@ public class FactoryTests : GameTest
 
     [Theory]
     [InlineData(120, 1, 1, EConveyorRepairOptions.NoToRepair, 1, 5, "AAA")]
-    [InlineData(61, 3, 0, EConveyorRepairOptions.YesToRepair, 0, 2, "BBB")]
-    [InlineData(60, 2, 1, null, 2, 1, "CBB")]
+    [InlineData(61, 3, 0, EConveyorRepairOptions.YesToRepair, 2, 1, "BBB")]
+    [InlineData(60, 2, 1, null, 0, 1, "CBB")]
     public void ScoreFollowsProductWasteRepairAndCuts(int weight, int wastedCuts, int broken,
         EConveyorRepairOptions? repair, int inefficientCuts, int stars, string texts)
     {

@@ -31,7 +31,6 @@ namespace ISeeYouModule3
 			DefineConveyorRepairScore();
 			DefineProductCountScore();
 			DefineCutEfficiencyScore();
-			_baseScore = System.Math.Max(_baseScore, 1);
 			DefineOverallFeedback();
 			Events.Popup.ShowScorePopupModule3(_baseScore, _productCreationText, _wasteText, _repairText, _overallFeedbackText);
 			Events.PDF.SetupPDF(_baseScore, _productCreationText, _wasteText, _repairText, _overallFeedbackText);
