@@ -55,7 +55,6 @@ namespace PixelCrushers.DialogueSystem
         {
             internal DynValue value;
 
-            public bool asBool { get { return value != null && value.CastToBool(); } }
             public string asString { get { return value == null ? string.Empty : value.ToPrintString(); } }
         }
 

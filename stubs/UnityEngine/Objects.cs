@@ -35,15 +35,11 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) { Engine.Destroy(obj); }
 
-        public static void DestroyImmediate(Object obj) { Engine.Destroy(obj); }
-
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? ((Component)target).gameObject;
             go.transform.root.gameObject.keepOnLoad = true;
         }
-
-        public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null); }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
@@ -59,8 +55,6 @@ namespace UnityEngine
         internal bool activeSelfFlag = true;
         internal bool isPrefab;
         internal bool keepOnLoad;
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name, params Type[] components)
         {
@@ -160,8 +154,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 
-        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-
         public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
 
         public T GetComponentInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentInChildren<T>(includeInactive); }
@@ -169,28 +161,19 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform parentRef;
         internal List<Transform> children = new List<Transform>();
 
         public Vector3 localScale = Vector3.one;
         public Vector3 position;
-        public Vector3 localPosition;
 
-        public Transform parent
-        {
-            get { return parentRef; }
-            set { SetParent(value); }
-        }
+        public Transform parent { get { return parentRef; } }
 
         public Transform root { get { return parentRef == null ? this : parentRef.root; } }
 
-        public int childCount { get { return children.Count; } }
-
-        public Transform GetChild(int index) { return children[index]; }
-
-        public int GetSiblingIndex() { return parentRef == null ? 0 : parentRef.children.IndexOf(this); }
+        public Transform Find(string childName) { return children.FirstOrDefault(c => c.name == childName); }
 
         public void SetParent(Transform newParent) { SetParent(newParent, true); }
 
@@ -212,10 +195,6 @@ namespace UnityEngine
             parentRef.children.Remove(this);
             parentRef.children.Insert(index, this);
         }
-
-        public Transform Find(string childName) { return children.FirstOrDefault(c => c.name == childName); }
-
-        public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
         internal IEnumerable<Transform> SelfAndDescendants()
         {
@@ -247,17 +226,11 @@ namespace UnityEngine
                 Engine.Refresh(gameObject);
             }
         }
-
-        public bool isActiveAndEnabled { get { return enabledState; } }
     }
 
     public class MonoBehaviour : Behaviour
     {
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-
-        public void StopCoroutine(Coroutine routine) { Engine.StopCoroutine(routine); }
-
-        public void StopAllCoroutines() { Engine.StopCoroutines(this); }
     }
 
     public class ScriptableObject : Object
@@ -267,8 +240,6 @@ namespace UnityEngine
 
     public class Font : Object { }
 
-    public class Sprite : Object { }
-
     public class AudioClip : Object { }
 
     public class Rigidbody2D : Component { }
@@ -277,9 +248,6 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool loop;
-        public float volume = 1f;
-
         public bool isPlaying { get; private set; }
 
         public void Play() { isPlaying = clip != null; }

@@ -13,7 +13,6 @@ namespace UnityEngine
         public Vector2(float x, float y) { this.x = x; this.y = y; }
 
         public static Vector2 zero { get { return new Vector2(0f, 0f); } }
-        public static Vector2 one { get { return new Vector2(1f, 1f); } }
 
         public static Vector2 Lerp(Vector2 a, Vector2 b, float t)
         {
@@ -22,8 +21,6 @@ namespace UnityEngine
         }
 
         public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
-        public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-        public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
         public override string ToString() { return string.Format("({0}, {1})", x, y); }
@@ -39,14 +36,11 @@ namespace UnityEngine
 
         public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
         public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
-
-        public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
-        public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
     }
 
     public struct Quaternion
     {
-        public float x, y, z, w;
+        public float w;
 
         public static Quaternion identity { get { return new Quaternion { w = 1f }; } }
     }
@@ -61,7 +55,6 @@ namespace UnityEngine
 
         public static Color black { get { return new Color(0f, 0f, 0f); } }
         public static Color white { get { return new Color(1f, 1f, 1f); } }
-        public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
     }
 
     public static class Mathf
@@ -71,11 +64,8 @@ namespace UnityEngine
         public static float Sin(float f) { return (float)Math.Sin(f); }
         public static float Cos(float f) { return (float)Math.Cos(f); }
         public static float Abs(float f) { return Math.Abs(f); }
-        public static float Min(float a, float b) { return Math.Min(a, b); }
-        public static float Max(float a, float b) { return Math.Max(a, b); }
         public static float Clamp(float value, float min, float max) { return Math.Max(min, Math.Min(max, value)); }
         public static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
-        public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
     }
 
     /// <summary>Simulated time: each frame the host runs moves it on by deltaTime.</summary>
@@ -85,7 +75,6 @@ namespace UnityEngine
 
         public static float time { get { return (float)now; } }
         public static float deltaTime { get { return Engine.DeltaTime; } }
-        public static float unscaledDeltaTime { get { return Engine.DeltaTime; } }
         public static int frameCount { get; internal set; }
     }
 
@@ -99,8 +88,8 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None, Return, Escape, Space,
-        Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9
+        None,
+        Alpha1 = 49
     }
 
     /// <summary>A key the host presses is down in the frame after.</summary>
@@ -117,12 +106,10 @@ namespace UnityEngine
     {
         internal static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 
-        public static T Load<T>(string path) where T : Object { return Load(path) as T; }
-
-        public static Object Load(string path)
+        public static T Load<T>(string path) where T : Object
         {
             Object asset;
-            return assets.TryGetValue(path, out asset) ? asset : null;
+            return assets.TryGetValue(path, out asset) ? asset as T : null;
         }
     }
 
@@ -132,8 +119,6 @@ namespace UnityEngine
         {
             get { return AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'); }
         }
-
-        public static bool isPlaying { get { return true; } }
 
         public static void Quit() { Engine.QuitRequested = true; }
 

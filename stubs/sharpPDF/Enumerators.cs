@@ -7,8 +7,8 @@ namespace sharpPDF
     {
         public enum predefinedFont { Helvetica, HelveticaBold }
 
-        public enum predefinedAlignment { Left, Center, Right }
+        public enum predefinedAlignment { Left, Center }
 
-        public enum predefinedColor { Black, White, Red, Green, Blue, Gray, Gainsboro }
+        public enum predefinedColor { Black, Gainsboro }
     }
 }

@@ -8,15 +8,9 @@ namespace sharpPDF
 
         public pdfColor(Enumerators.predefinedColor color)
         {
-            switch (color)
+            if (color == Enumerators.predefinedColor.Gainsboro)
             {
-                case Enumerators.predefinedColor.White: R = 255; G = 255; B = 255; break;
-                case Enumerators.predefinedColor.Red: R = 255; G = 0; B = 0; break;
-                case Enumerators.predefinedColor.Green: R = 0; G = 128; B = 0; break;
-                case Enumerators.predefinedColor.Blue: R = 0; G = 0; B = 255; break;
-                case Enumerators.predefinedColor.Gray: R = 128; G = 128; B = 128; break;
-                case Enumerators.predefinedColor.Gainsboro: R = 220; G = 220; B = 220; break;
-                default: R = 0; G = 0; B = 0; break;
+                R = 220; G = 220; B = 220;
             }
         }
 

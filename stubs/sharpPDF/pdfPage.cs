@@ -23,7 +23,7 @@ namespace sharpPDF
 
         public int width { get; private set; }
 
-        public int height { get; private set; }
+        internal int height { get; private set; }
 
         internal byte[] ContentBytes { get { return PdfFormat.Bytes(_content.ToString()); } }
 
@@ -48,11 +48,8 @@ namespace sharpPDF
             foreach (string line in WrapText(text ?? "", font, fontSize, maxWidth))
             {
                 double lineX = x;
-                if (maxWidth > 0 && alignment != Enumerators.predefinedAlignment.Left)
-                {
-                    double free = maxWidth - PdfFormat.TextWidth(line, font, fontSize);
-                    lineX += alignment == Enumerators.predefinedAlignment.Center ? free / 2 : free;
-                }
+                if (maxWidth > 0 && alignment == Enumerators.predefinedAlignment.Center)
+                    lineX += (maxWidth - PdfFormat.TextWidth(line, font, fontSize)) / 2;
                 if (line.Length > 0)
                 {
                     _content.Append("1 0 0 1 ").Append(PdfFormat.Num(lineX)).Append(' ').Append(PdfFormat.Num(lineY))
