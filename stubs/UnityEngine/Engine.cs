@@ -230,7 +230,7 @@ namespace UnityEngine
             try { return method.Invoke(b, null); }
             catch (TargetInvocationException e)
             {
-                Debug.LogException(e.InnerException);
+                Debug.LogError(e.InnerException);
                 return null;
             }
         }
@@ -278,7 +278,7 @@ namespace UnityEngine
             try { more = c.routine.MoveNext(); }
             catch (Exception e)
             {
-                Debug.LogException(e);
+                Debug.LogError(e);
                 more = false;
             }
             if (!more)
