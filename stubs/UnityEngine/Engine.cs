@@ -377,7 +377,7 @@ namespace UnityEngine
                 Type type = f.FieldType;
                 if (type == typeof(string)) f.SetValue(component, string.Empty);
                 else if (type.IsArray) f.SetValue(component, Array.CreateInstance(type.GetElementType(), 0));
-                else if (typeof(UnityEventBase).IsAssignableFrom(type) || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+                else if (typeof(UnityEvent).IsAssignableFrom(type) || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
                          || (type.IsClass && type.IsSerializable && type.Assembly != typeof(object).Assembly && !typeof(Object).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null))
                     f.SetValue(component, Activator.CreateInstance(type));
             }
@@ -390,7 +390,7 @@ namespace UnityEngine
                 if (f.IsInitOnly) continue;
                 object value = f.GetValue(clone);
                 var list = value as IList;
-                var unityEvent = value as UnityEventBase;
+                var unityEvent = value as UnityEvent;
                 if (unityEvent != null) f.SetValue(clone, unityEvent.CopyFor(clones));
                 else if (value is Object) f.SetValue(clone, Map(value, clones));
                 else if (list != null && (value is Array || f.FieldType.IsGenericType))

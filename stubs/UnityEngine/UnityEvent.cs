@@ -7,25 +7,7 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
 
-    public abstract class UnityEventBase
-    {
-        /// <summary>A copy for an instantiated object: listeners on originals point at their clones.</summary>
-        internal abstract UnityEventBase CopyFor(IDictionary<Object, Object> clones);
-
-        internal static List<T> Remap<T>(List<T> listeners, IDictionary<Object, Object> clones) where T : class
-        {
-            return listeners.Select(listener =>
-            {
-                var action = (Delegate)(object)listener;
-                var target = action.Target as Object;
-                return target != null && clones.ContainsKey(target)
-                    ? (T)(object)Delegate.CreateDelegate(typeof(T), clones[target], action.Method)
-                    : listener;
-            }).ToList();
-        }
-    }
-
-    public class UnityEvent : UnityEventBase
+    public class UnityEvent
     {
         List<UnityAction> _listeners = new List<UnityAction>();
 
@@ -40,10 +22,17 @@ namespace UnityEngine.Events
             foreach (UnityAction call in _listeners.ToList()) call();
         }
 
-        internal override UnityEventBase CopyFor(IDictionary<Object, Object> clones)
+        /// <summary>A copy for an instantiated object: listeners on originals point at their clones.</summary>
+        internal UnityEvent CopyFor(IDictionary<Object, Object> clones)
         {
             var copy = (UnityEvent)MemberwiseClone();
-            copy._listeners = Remap(_listeners, clones);
+            copy._listeners = _listeners.Select(listener =>
+            {
+                var target = listener.Target as Object;
+                return target != null && clones.ContainsKey(target)
+                    ? (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), clones[target], listener.Method)
+                    : listener;
+            }).ToList();
             return copy;
         }
     }
