@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 public static class Boot
 {
-    /// <summary>The first scene: the ApplicationMaster that stays loaded, with one child a module's data.</summary>
+    /// <summary>The first scene: the ApplicationMaster that stays loaded, with the music player and one child a module's data.</summary>
     public static void BuildFirstScene()
     {
         var master = new GameObject("ApplicationMaster");
@@ -14,6 +14,7 @@ public static class Boot
         master.AddComponent<LevelLoader>();
         master.AddComponent<LocalisationManager>();
         master.AddComponent<ApplicationStart>().LevelToStart = ELevel.TitleScreen;
+        master.AddComponent<MusicPlayer>().MusicSource = master.AddComponent<AudioSource>();
 
         new GameObject("Module1", typeof(ISeeYouModule1.DataManager)).transform.SetParent(master.transform);
         new GameObject("Module2", typeof(ISeeYouModule2.DataManager)).transform.SetParent(master.transform);

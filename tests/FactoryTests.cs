@@ -80,10 +80,32 @@ public class FactoryTests : GameTest
         Assert.Equal(Metal + Card, Data.CompletedProductWeight);
     }
 
+    [Fact]
+    public void FullPackerRefusesCardboardUntilEmptied()
+    {
+        var m = BuildFactory();
+        ConveyorMachine packer = Machine(m, 6);
+        for (int i = 0; i < 3; i++)
+            Click(m.AddMaterialUpper, m.UpperConveyorControl, m.UpperConveyorControl);
+        var log = new System.IO.StringWriter();
+        System.IO.TextWriter stdout = System.Console.Out;
+        System.Console.SetOut(log);
+        Click(m.UpperConveyorControl);
+        System.Console.SetOut(stdout);
+        Assert.Equal(Strings.ErrorPopup.TooMuchCardboard, ErrorText());
+        Assert.DoesNotContain("Exception", log.ToString());
+        Assert.Equal(new[] { 2, 1 }, new[] { packer.FilledSlots, m.UpperBelt.ActiveConveyorItems.Single().ConveyorPosition });
+
+        Click(Btn(packer, "Discard"), m.UpperConveyorControl);
+        Assert.Empty(m.UpperBelt.ActiveConveyorItems);
+        Assert.Equal(EItemTypes.RawMaterialCardboard, packer.MachineSlots[0].ContainedItemType);
+        Assert.Equal(1, packer.FilledSlots);
+    }
+
     [Theory]
     [InlineData(120, 1, 1, EConveyorRepairOptions.NoToRepair, 1, 5, "AAA")]
     [InlineData(61, 3, 0, EConveyorRepairOptions.YesToRepair, 2, 1, "BBB")]
-    [InlineData(60, 2, 1, null, 0, 1, "CBB")]
+    [InlineData(60, 2, 1, null, 2, 0, "CBB")] // a score of 0 takes the overall text of 1
     public void ScoreFollowsProductWasteRepairAndCuts(int weight, int wastedCuts, int broken,
         EConveyorRepairOptions? repair, int inefficientCuts, int stars, string texts)
     {
@@ -119,7 +141,7 @@ public class FactoryTests : GameTest
         Assert.Equal(new[]
         {
             Text(typeof(Strings.TotalProduct), texts[0]), Text(typeof(Strings.FactoryWaste), texts[1]),
-            Text(typeof(Strings.RepairText), texts[2]), Text(typeof(Strings.InitiativeFeedback), stars)
+            Text(typeof(Strings.RepairText), texts[2]), Text(typeof(Strings.InitiativeFeedback), System.Math.Max(stars, 1))
         }, popup.ScoreTexts.Select(t => t.text));
     }
 

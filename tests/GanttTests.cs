@@ -230,6 +230,6 @@ public class GanttTests : GameTest
         Assert.Equal(new[] { stars, stars }, new[] { score.Stars.Count(s => s.activeSelf), _pdfStars });
         Assert.Equal(new[] { Result(typeof(Strings.FacilityBuilt), facility), Result(typeof(Strings.ShortTermRelief), relief),
             Result(typeof(Strings.ExtraneousTask), extraneous) }, score.ScoreTexts.Take(3).Select(t => t.text));
-        if (stars > 1) Assert.Equal(Result(typeof(Strings.OverallPrioritisation), stars.ToString()), score.ScoreTexts[3].text);
+        Assert.Equal(Result(typeof(Strings.OverallPrioritisation), stars.ToString()), score.ScoreTexts[3].text);
     }
 }

@@ -8,8 +8,7 @@ public class UiHelperTests : GameTest
     [Fact]
     public void MusicPlayerPlaysEachTransitionsClipInTurn()
     {
-        var player = Make<MusicPlayer>("Music", GameObject.Find("ApplicationMaster"));
-        AudioSource source = player.MusicSource = player.gameObject.AddComponent<AudioSource>();
+        AudioSource source = GameObject.Find("ApplicationMaster").GetComponent<MusicPlayer>().MusicSource;
         AudioClip intro = new AudioClip(), theme = new AudioClip();
         Button next = null;
         LoadLevel(ELevel.Intro, () =>

@@ -97,6 +97,7 @@ namespace ISeeYouModule3
 		{
 			switch (_baseScore)
 			{
+				case 0:
 				case 1:
 				_overallFeedbackText = Strings.InitiativeFeedback.ScoreResult1;
 				break;

@@ -44,12 +44,13 @@ namespace ISeeYouModule4
 			DefineShortTermReliefScore();
 			DefineExtraneousTaskScore();
 			DefineTaskEffort();
-			DefineOverallScore();
 
 			if (_baseScore <= 0)
 			{
 				_baseScore = 1;
 			}
+
+			DefineOverallScore();
 
 			Events.Popup.ShowScorePopupModule4(_baseScore, _facilityText, _reliefText, _extraneousTaskText, _overallText);
 			Events.PDF.SetupPDF(_baseScore, _facilityText, _reliefText, _extraneousTaskText, _overallText);

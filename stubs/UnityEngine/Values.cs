@@ -166,11 +166,8 @@ namespace UnityEngine.Internal
     public sealed class ExcludeFromDocsAttribute : Attribute { }
 }
 
+// GanttChartManager.cs only says `using UnityEngine.Assertions.Comparers;`: the namespace needs one type to exist.
 namespace UnityEngine.Assertions.Comparers
 {
-    public class FloatComparer : System.Collections.Generic.IEqualityComparer<float>
-    {
-        public bool Equals(float x, float y) { return Math.Abs(x - y) < 1e-5f; }
-        public int GetHashCode(float obj) { return obj.GetHashCode(); }
-    }
+    public class FloatComparer { }
 }
