@@ -142,7 +142,7 @@ public class ConveyorManager : MonoBehaviour
         if (newSlot.Machine != null)
         {
             newSlot.Machine.FillSlot(theItem);
-            theItem.Belt.RemoveActiveItem(theItem, true);
+            TrashMan.despawn(theItem.gameObject);
         }
     }
 

@@ -50,7 +50,7 @@ public class ForceButtonNavigation : MonoBehaviour
 
         foreach (Button button in _availableButtons)
         {
-            button.interactable = false;
+            button.interactable = !toggleValue;
         }
     }
 

@@ -259,7 +259,7 @@ public class GanttChartManager : MonoBehaviour
 
         _weekBuffer = numberOfWeeks * _weekWidth;
 
-        if (numberOfWeeks > (ActiveWeeks.Count - 1))
+        while (numberOfWeeks > (ActiveWeeks.Count - 1))
         {
             AddNewWeekColumn();
         }
@@ -452,6 +452,7 @@ public class GanttChartManager : MonoBehaviour
 
         var bar = ActiveBars[index];
         TrashMan.despawn(bar.gameObject);
+        ActiveBars.Remove(bar);
 
         _rowCount--;
         _barCount = 0;

@@ -87,6 +87,6 @@ public class LevelLoader : MonoBehaviour
     private IEnumerator _AddLevelToScene(ELevel ELevel)
     {
         _op = Application.LoadLevelAsync(DebugELevelNames[ELevel]);
-        yield return _op.isDone;
+        yield return _op;
     }
 }

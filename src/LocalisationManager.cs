@@ -100,7 +100,7 @@ public class LocalisationManager : MonoBehaviour
 
         HSSFWorkbook hssfwb;
 
-        using (FileStream file = new FileStream(localisationFilePath, FileMode.Open, FileAccess.ReadWrite))
+        using (FileStream file = new FileStream(localisationFilePath, FileMode.Open, FileAccess.Read))
         {
             hssfwb = new HSSFWorkbook(file);
             file.Close();

@@ -9,6 +9,7 @@ public class SequencerCommandConversationFade : SequencerCommand
          
         if (!enabled)
         {
+            Stop();
             return;
         }
         Debug.LogError("Command works!");

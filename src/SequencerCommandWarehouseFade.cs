@@ -9,6 +9,7 @@ public class SequencerCommandWarehouseFade : SequencerCommand
 
         if (!enabled)
         {
+            Stop();
             return;
         }
 

@@ -17,5 +17,7 @@ public class TextTemplate : MonoBehaviour
         TextToInit.fontSize = TemplateToUse.FontSize;
         TextToInit.font = TemplateToUse.FontToUse;
         TextToInit.color = TemplateToUse.FontColor;
+        TextToInit.lineSpacing = TemplateToUse.LineSpacing;
+        TextToInit.supportRichText = TemplateToUse.RichText;
     }
 }

@@ -16,6 +16,11 @@ public class WatchLuaValue : MonoBehaviour
         DialogueManager.AddLuaObserver(luaExpression, watchFrequency, OnLuaValueChanged);
     }
 
+    private void OnDestroy()
+    {
+        DialogueManager.RemoveLuaObserver(luaExpression, watchFrequency, OnLuaValueChanged);
+    }
+
     private void OnLuaValueChanged(LuaWatchItem luaWatchItem, Lua.Result newValue)
     {
         OnValueChangedEvent.Invoke();

@@ -196,8 +196,8 @@ public class GanttTests : GameTest
         Add(TaskK);
         _gantt.RemoveTask(TaskK);
         Assert.False(_gantt.ConfirmButton.activeSelf);
-        Add(TaskB);
-        AssertChartInOrder(TaskB);
+        Add(TaskB, TaskA);
+        AssertChartInOrder(TaskB, TaskA);
     }
 
     [Fact]

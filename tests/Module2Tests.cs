@@ -115,6 +115,7 @@ public class Module2Tests : GameTest
         DialogueManager.PlaySequence("OfficeConversation(false)");
         Engine.Run(3);
         Assert.Null(Find("ConversationLocationB"));
+        Assert.Null(Find("Dialogue Manager").GetComponent<PixelCrushers.DialogueSystem.SequencerCommands.SequencerCommand>());
 
         DialogueManager.PlaySequence("OfficeConversation(true)");
         Engine.Run(2.5f);

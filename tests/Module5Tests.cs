@@ -148,6 +148,9 @@ public class Module5Tests : GameTest
         CanvasRenderer console = GameObject.Find("Console").GetComponent<Image>().canvasRenderer;
         CanvasRenderer npc = GameObject.Find("NPC Portrait Image").GetComponent<Image>().canvasRenderer;
 
+        DialogueManager.PlaySequence("ActorFade(false)");
+        Engine.Frame();
+        Assert.Null(GameObject.Find("Dialogue Manager").GetComponent<PixelCrushers.DialogueSystem.SequencerCommands.SequencerCommand>());
         DialogueManager.PlaySequence("ActorFade(true)");
         Engine.Run(0.3f);
         Assert.InRange(console.GetAlpha(), 0.1f, 0.9f);

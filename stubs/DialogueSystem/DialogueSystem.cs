@@ -90,6 +90,11 @@ namespace PixelCrushers.DialogueSystem
             Instance._observers.Add(item);
         }
 
+        public static void RemoveLuaObserver(string luaExpression, LuaWatchFrequency frequency, LuaChangedDelegate luaChangedHandler)
+        {
+            if (_instance != null) _instance._observers.RemoveAll(o => o.luaExpression == luaExpression && o.frequency == frequency && o.luaChangedHandler == luaChangedHandler);
+        }
+
         /// <summary>Starts each command of the sequence ("Name(arg, ...); ...") as the component SequencerCommandName.</summary>
         public static void PlaySequence(string sequence)
         {

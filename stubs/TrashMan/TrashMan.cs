@@ -36,6 +36,6 @@ public static class TrashMan
         }
         go.SetActive(false);
         if (!_pools.ContainsKey(prefab)) _pools[prefab] = new Stack<GameObject>();
-        if (!_pools[prefab].Contains(go)) _pools[prefab].Push(go);
+        _pools[prefab].Push(go);
     }
 }

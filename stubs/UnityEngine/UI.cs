@@ -84,6 +84,8 @@ namespace UnityEngine.UI
         public string text = string.Empty;
         public Font font;
         public int fontSize = 14;
+        public float lineSpacing = 1f;
+        public bool supportRichText = true;
     }
 
     public class Selectable : UIBehaviour

@@ -23,6 +23,7 @@ namespace PixelCrushers.DialogueSystem.SequencerCommands
 
             if (!enabled)
             {
+                Stop();
                 return;
             }
             Debug.LogError("Should fade actor");

@@ -12,6 +12,7 @@ namespace PixelCrushers.DialogueSystem.SequencerCommands
 
             if (!enabled)
             {
+                Stop();
                 return;
             }
 
