@@ -28,7 +28,7 @@ public class SimplePDF : MonoBehaviour
     private string _desktopPath;
     private string _fileDirectory;
     private int _counter;
-    private int _startCount;
+    private int _starCount;
 
     public void OnEnable()
     {
@@ -52,7 +52,7 @@ public class SimplePDF : MonoBehaviour
 
     private void SetupPdf(int starCount, string introText, string conversationtext, string goalselectiontext, string overalltext)
     {
-        _startCount = starCount;
+        _starCount = starCount;
         _scoreText = string.Format("{0}{1}{1}{2}{3}{3}{4}{5}{5}{6}", introText, System.Environment.NewLine, conversationtext, System.Environment.NewLine, goalselectiontext, System.Environment.NewLine, overalltext);
     }
 
@@ -77,7 +77,7 @@ public class SimplePDF : MonoBehaviour
 
 
 		myFirstPage.addParagraph(PageTitle, myFirstPage.width / 10, 500, Enumerators.predefinedFont.Helvetica, 50, (int)(myFirstPage.width * 0.8), 10, Enumerators.predefinedAlignment.Center, Enumerators.predefinedColor.Black);
-		myFirstPage.addParagraph(string.Format("GRADING: {0}/5", _startCount), myFirstPage.width / 10, 425, Enumerators.predefinedFont.Helvetica, 60, (int)(myFirstPage.width * 0.8), 10, Enumerators.predefinedAlignment.Center, Enumerators.predefinedColor.Black);
+		myFirstPage.addParagraph(string.Format("GRADING: {0}/5", _starCount), myFirstPage.width / 10, 425, Enumerators.predefinedFont.Helvetica, 60, (int)(myFirstPage.width * 0.8), 10, Enumerators.predefinedAlignment.Center, Enumerators.predefinedColor.Black);
 
         // Put a paragraph on the page
         // Parameters: Text, PositionX, PositionY, Font, FontSize, Optional Max Width, Optional Paragraph Spacing, Optional Alignment, Optional Color

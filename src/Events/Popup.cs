@@ -19,7 +19,7 @@ namespace Events
 		public delegate void ScorePopupModule2Handler(int starCount, string introText, string conversationText, string goalSelectionText, string overallText);
 		public static event ScorePopupModule2Handler OnShowScorePopupModule2;
 
-		public delegate void ShowScorePopupModule3Handler(int startCount, string productText, string wasteText, string repairText, string overallText);
+		public delegate void ShowScorePopupModule3Handler(int starCount, string productText, string wasteText, string repairText, string overallText);
 		public static event ShowScorePopupModule3Handler OnShowScorePopupModule3;
 
 		public delegate void ShowScorePopupModule4Handler(int starCount, string facilityText, string reliefText, 
@@ -73,11 +73,11 @@ namespace Events
 			}
 		}
 
-		public static void ShowScorePopupModule3(int startCount, string productText, string wasteText, string repairText, string overallText)
+		public static void ShowScorePopupModule3(int starCount, string productText, string wasteText, string repairText, string overallText)
 		{
 			if (OnShowScorePopupModule3 != null)
 			{
-				OnShowScorePopupModule3(startCount, productText, wasteText, repairText, overallText);
+				OnShowScorePopupModule3(starCount, productText, wasteText, repairText, overallText);
 			}
 		}
 
