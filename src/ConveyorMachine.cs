@@ -29,9 +29,9 @@ public class ConveyorMachine : MonoBehaviour
         get { return FilledSlots < MaxSlots; }
     }
 
-    public virtual void FillSlot(ConveyorItem itemType)
+    public virtual void FillSlot(ConveyorItem item)
     {
-        MachineSlots[FilledSlots].FillSlot(itemType);
+        MachineSlots[FilledSlots].FillSlot(item);
         FilledSlots++;
         CalculateMachineWeight();
     }

@@ -22,7 +22,7 @@ public class ConveyorManager : MonoBehaviour
 
     public float LowerConveyorWeight;
 
-    int _brokenMatPercentageChange = 100;
+    int _brokenMatPercentageChance = 100;
 
     int _currentMatsCounter;
     int _minMatsCounter = 2;
@@ -116,12 +116,12 @@ public class ConveyorManager : MonoBehaviour
             return;
         }
 
-        if(RandomNumberGenerator.RequestProbablityCheck(_brokenMatPercentageChange) && _currentMatsCounter > _minMatsCounter && _currentBrokenMatsCounter < _maxBrokenMats)
+        if(RandomNumberGenerator.RequestProbablityCheck(_brokenMatPercentageChance) && _currentMatsCounter > _minMatsCounter && _currentBrokenMatsCounter < _maxBrokenMats)
         {
             _currentBrokenMatsCounter++;
             if(_currentBrokenMatsCounter == 1)
             {
-                _brokenMatPercentageChange = 15;
+                _brokenMatPercentageChance = 15;
             }
             LowerBelt.AddItemToBelt(EItemTypes.RawMaterialBrokenMetal);
         }

@@ -86,8 +86,8 @@ namespace ISeeYouModule3
 
 		private void DefineCutEfficiencyScore()
 		{
-			int efficientCuts = _data.ActionsTaken[EFactoryActions.InefficientCut];
-			if (efficientCuts <= 1)
+			int inefficientCuts = _data.ActionsTaken[EFactoryActions.InefficientCut];
+			if (inefficientCuts <= 1)
 			{
 				_baseScore ++;
 			}
