@@ -117,9 +117,9 @@ namespace ISeeYouModule1
 
         private void ClearUserData()
         {
-            foreach (var document in LocationLog.Keys.ToList())
+            foreach (var location in LocationLog.Keys.ToList())
             {
-                LocationLog[document] = false;
+                LocationLog[location] = false;
             }
 
             foreach (var document in DocumentsLog.Keys.ToList())
@@ -127,9 +127,9 @@ namespace ISeeYouModule1
                 DocumentsLog[document] = false;
             }
 
-            foreach (var document in ConversationLog.Keys.ToList())
+            foreach (var character in ConversationLog.Keys.ToList())
             {
-                ConversationLog[document] = false;
+                ConversationLog[character] = false;
             }
 
             AllLocationsChecked = false;

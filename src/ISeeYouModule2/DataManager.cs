@@ -19,7 +19,7 @@ namespace ISeeYouModule2
         public void OnEnable()
         {
             Events.Character.OnConversationFinished += LogConversation;
-            Events.Conversation.OnIntroChoiceSelected += LogIntroIntroChoice;
+            Events.Conversation.OnIntroChoiceSelected += LogIntroChoice;
             Events.Conversation.OnGoalDefinitionUnlocked += LogGoalUnlocked;
             Events.GoalDefinition.OnGoalsSelected += LogChosenDefinitions;
             Events.Data.OnUserDataClear += ClearUserData;
@@ -30,7 +30,7 @@ namespace ISeeYouModule2
         public void OnDisable()
         {
             Events.Character.OnConversationFinished -= LogConversation;
-            Events.Conversation.OnIntroChoiceSelected -= LogIntroIntroChoice;
+            Events.Conversation.OnIntroChoiceSelected -= LogIntroChoice;
             Events.Conversation.OnGoalDefinitionUnlocked -= LogGoalUnlocked;
             Events.GoalDefinition.OnGoalsSelected -= LogChosenDefinitions;
             Events.Data.OnUserDataClear -= ClearUserData;
@@ -90,7 +90,7 @@ namespace ISeeYouModule2
 
 
 
-        private void LogIntroIntroChoice(EIntroChoices introChoice)
+        private void LogIntroChoice(EIntroChoices introChoice)
         {
             IntroChoices[introChoice] = true;
         }
@@ -120,7 +120,7 @@ namespace ISeeYouModule2
         {
             if(ConversationLog[character]) { return; }
 
-            var complete = definitionsToCheck.All(areUnlocked => UnlockedDefinitions[areUnlocked]);
+            var complete = definitionsToCheck.All(definition => UnlockedDefinitions[definition]);
 
             if(complete)
             {
