@@ -510,9 +510,9 @@ public class GanttChartManager : MonoBehaviour
     {
         var prioritisedTasks = new List<ETaskIDs>();
 
-        foreach (var tasks in ActiveDataRows)
+        foreach (var dataRow in ActiveDataRows)
         {
-            prioritisedTasks.Add(tasks.RowId);
+            prioritisedTasks.Add(dataRow.RowId);
         }
 
         Events.TaskPrioritisation.ConfirmTaskPrioritisation(_totalDays, _maxDays, prioritisedTasks);

@@ -65,15 +65,15 @@ public class LevelLoader : MonoBehaviour
         DebugELevelNames.Add(ELevel.CompromiseConversations, Strings.LevelNames.CompromiseConversations);
     }
 
-    public static Coroutine LoadLevel(ELevel Level, bool unloadCurrent = true)
+    public static Coroutine LoadLevel(ELevel level, bool unloadCurrent = true)
     {
-        return coroutine.Run(thisLoader._LoadLevel(Level, unloadCurrent));
+        return coroutine.Run(thisLoader._LoadLevel(level, unloadCurrent));
     }
 
-    public IEnumerator _LoadLevel(ELevel ELevel, bool unloadCurrent = false)
+    public IEnumerator _LoadLevel(ELevel level, bool unloadCurrent = false)
     {
         LastLevel = CurrentLevel;
-        CurrentLevel = ELevel;
+        CurrentLevel = level;
 
         foreach (KeyValuePair<ELevel, string> debugELevelName in DebugELevelNames.Where(debugELevelName => CurrentLevel == debugELevelName.Key))
         {
@@ -81,12 +81,12 @@ public class LevelLoader : MonoBehaviour
         }
 
         yield return coroutine.Run(_AddLevelToScene(ELevel.Loading));
-        yield return coroutine.Run(_AddLevelToScene(ELevel));
+        yield return coroutine.Run(_AddLevelToScene(level));
     }
 
-    private IEnumerator _AddLevelToScene(ELevel ELevel)
+    private IEnumerator _AddLevelToScene(ELevel level)
     {
-        _op = Application.LoadLevelAsync(DebugELevelNames[ELevel]);
+        _op = Application.LoadLevelAsync(DebugELevelNames[level]);
         yield return _op;
     }
 }

@@ -138,7 +138,7 @@ public class LocalisationManager : MonoBehaviour
 
     private Dictionary<string, Dictionary<string, string>> GetData(List<string> headers, List<IRow> rows)
     {
-        Dictionary<string, Dictionary<string, string>> LanguageTable = new Dictionary<string, Dictionary<string, string>>();
+        Dictionary<string, Dictionary<string, string>> languageTable = new Dictionary<string, Dictionary<string, string>>();
 
         for (int i = 2; i < rows.Count; i++)
         {
@@ -148,7 +148,7 @@ public class LocalisationManager : MonoBehaviour
             if (rows[i].FirstCellNum > 0)
                 continue;
 
-            string Key = rows[i].GetCell(0).ToString();
+            string key = rows[i].GetCell(0).ToString();
             List<string> cellsInRow = GetCellsInRow(rows[i], headers.Count);
 
             Dictionary<string, string> languageData = new Dictionary<string, string>();
@@ -156,10 +156,10 @@ public class LocalisationManager : MonoBehaviour
             for (int j = 0; j < headers.Count; j++)
                 languageData.Add(headers[j], cellsInRow[j]);
 
-            LanguageTable.Add(Key, languageData);
+            languageTable.Add(key, languageData);
         }
 
-        return LanguageTable;
+        return languageTable;
     }
 
     private static List<string> GetCellsInRow(IRow row, int count)
